@@ -16,7 +16,7 @@ public static class Program
         {
             var words = line.Trim().Split(' ');
             var vehicle = UnityEngine.Object.FindObjectOfType<VehicleControl>();
-            if (words[0] == "frames") for (int i = 1; i < int.Parse(words[1]); i++) Engine.Frame();
+            if (words[0] == "frames") Scenes.Frames(int.Parse(words[1]) - 1);
             else if (words[0] == "jump") Engine.Press("Jump");
             else if (words[0] == "hit") Scenes.Hit(words[1]);
             else if (words[0] == "speed") vehicle.GetComponent<Rigidbody>().velocity = new Vector3(0, 0, float.Parse(words[1]));

@@ -24,6 +24,11 @@ public static class Scenes
         Engine.Frame();
     }
 
+    public static void Frames(int count)
+    {
+        for (int i = 0; i < count; i++) Engine.Frame();
+    }
+
     // a collider tagged tag enters the traffic vehicle's trigger
     public static void Hit(string tag)
     {
