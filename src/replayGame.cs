@@ -31,6 +31,7 @@ public class replayGame : MonoBehaviour {
     {
         // Must run before the reload, or the reloaded level starts frozen.
         Time.timeScale = 1;// if time pause the game and call this function for replay then it again take one and wokr well
+        AudioListener.pause = false; // start the game audio
         MadLevelManager.MadLevel.ReloadCurrent(); // using mad level script to reload the current level
     }
     public void GameFail()
@@ -38,15 +39,15 @@ public class replayGame : MonoBehaviour {
         GameOverpanel.SetActive(true); // open game oer screen
         map.SetActive(false); // disable minimap
         Time.timeScale = 0; // pause the game time
-        // AudioListener.pause is also global. Only Resume and TouchToContinue set it back to
-        // false.
+        // AudioListener.pause is also global. Resume, TouchToContinue, replay and MainMenu set it
+        // back to false.
         AudioListener.pause = true; // pause the game audio
     }
 
     public void MainMenu()
     {
         Time.timeScale = 1; // change the time state not pause
-        // Only time is restored here; audio pause is left as it is.
+        AudioListener.pause = false; // start the game audio
         MadLevelManager.MadLevel.LoadLevelByName("Level Select"); // load the level select screen
     }
     public void GamePause()

@@ -57,12 +57,13 @@ public class replayGameTests
         screens.pause();
         screens.replay();
         Assert.Equal(1, Time.timeScale);
+        Assert.False(AudioListener.pause);
         Assert.Equal("Level", Application.loadedLevelName);
         Assert.NotSame(screens, Object.FindObjectOfType<replayGame>());
         Object.FindObjectOfType<replayGame>().pause();
         Object.FindObjectOfType<replayGame>().MainMenu();
         Assert.Equal(1, Time.timeScale);
-        Assert.True(AudioListener.pause);
+        Assert.False(AudioListener.pause);
         Assert.Equal("Level Select", Application.loadedLevelName);
     }
 }
