@@ -7,7 +7,7 @@ public class VehicleControl : MonoBehaviour {
 
     public Rigidbody RB; // vehicle's rigidbody used to get velocity of the vehicle
     public navMove VehicleMove; // vehicle's navigation system script 
-    private NavMeshAgent navmove; // vehicle's naviation mesh agent component
+    private NavMeshAgent navAgent; // vehicle's naviation mesh agent component
     public BoxCollider VehicleCollider; // vehicle's box collider 
     public Transform fL; // front left wheel
     public Transform fR; // front right wheel
@@ -29,10 +29,10 @@ public class VehicleControl : MonoBehaviour {
     {
         cameraForShake = FindObjectOfType<CameraShake>();
         RB = GetComponent<Rigidbody>();
-        navmove = GetComponent<NavMeshAgent>();
+        navAgent = GetComponent<NavMeshAgent>();
         MMIcon = GetComponent<bl_MiniMapItem>();
         // Overrides whatever speed the agent had in the inspector.
-        navmove.speed = 9; // initail speed
+        navAgent.speed = 9; // initail speed
 
     }
 	
